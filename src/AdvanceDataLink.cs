@@ -204,13 +204,14 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.DataLink.DataModel {
         }
 
         /// <summary>
-        /// DataType and IsUsingPropertyPath are not copied here, so a clone has them at their
-        /// defaults; limits and transforms are shared by reference.
+        /// Limits and transforms are shared by reference.
         /// </summary>
         public override object Clone() {
             AdvanceDataLink dataLink = new AdvanceDataLink();
             dataLink.PropertyName = this.PropertyName;
             dataLink.Value = this.Value;
+            dataLink.DataType = this.DataType;
+            dataLink.IsUsingPropertyPath = this.IsUsingPropertyPath;
             dataLink.HighLimit = this.HighLimit;
             dataLink.LowLimit = this.LowLimit;
             dataLink.OffSet = this.OffSet;

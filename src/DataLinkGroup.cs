@@ -34,8 +34,9 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.DataLink.DataModel {
             DataLinkGroup clone = new DataLinkGroup();
             clone.PropertyName = this.PropertyName;
             clone.Value = this.Value;
-            // The child links are deep-copied; DataType and IsUsingPropertyPath are not carried
-            // over to the clone.
+            clone.DataType = this.DataType;
+            clone.IsUsingPropertyPath = this.IsUsingPropertyPath;
+            // The child links are deep-copied.
             clone.DataLinks = this.DataLinks.Clone() as DataLinkList;
             return clone;
         }

@@ -18,13 +18,12 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.DataLink.DataModel {
             : base(propertyName) {
         }
 
-        /// <summary>
-        /// DataType and IsUsingPropertyPath are not copied to the clone.
-        /// </summary>
         public override object Clone() {
             SimpleDataLink dataLink = new SimpleDataLink();
             dataLink.PropertyName = this.PropertyName;
             dataLink.Value = this.Value;
+            dataLink.DataType = this.DataType;
+            dataLink.IsUsingPropertyPath = this.IsUsingPropertyPath;
             dataLink.AlternateValue = this.AlternateValue;
             return dataLink;
         }
